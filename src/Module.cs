@@ -3,7 +3,7 @@ using System;
 internal class Module
 {
     [STAThread]
-    public static int main(string[] f)
+    public static int Main(string[] f)
     {
         var g = 0;
         try

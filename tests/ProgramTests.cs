@@ -1,0 +1,46 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+public class ProgramTests
+{
+    private static readonly string path = Environment.GetEnvironmentVariable("PATH");
+
+    static ProgramTests()
+    {
+        Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText("Hello.java", "class Hello { public static void main(String[] a) "
+            + "{ System.out.println(\"one\"); System.out.println(\"two\"); System.err.println(\"oops\"); } }");
+        Process.Start("javac", "Hello.java").WaitForExit();
+    }
+
+    [Fact]
+    public void CollectsOutputAndErrorsOfTheClass()
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Assert.Equal("onetwo", Cdollar.call("Hello"));
+        Assert.Contains("CDollar: Output: onetwo\nError: oops\n", output.ToString());
+    }
+
+    [Fact]
+    public void ReportsWhenJavaCannotStart()
+    {
+        var error = new StringWriter();
+        Console.SetError(error);
+        Environment.SetEnvironmentVariable("PATH", "");
+        Assert.Equal("", Cdollar.call("Hello"));
+        Environment.SetEnvironmentVariable("PATH", path);
+        Assert.StartsWith("java.io.IOException", error.ToString());
+    }
+
+    [Fact]
+    public void ReportsAMissingArgumentAsUncaught()
+    {
+        var error = new StringWriter();
+        Console.SetError(error);
+        Assert.Equal(1, typeof(Cdollar).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
+        Assert.StartsWith("Exception in thread \"main\"", error.ToString());
+    }
+}
