@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 public class ProgramTests
@@ -22,6 +23,15 @@ public class ProgramTests
         Console.SetOut(output);
         Assert.Equal("onetwo", Cdollar.call("Hello"));
         Assert.Contains("CDollar: Output: onetwo\nError: oops\n", output.ToString());
+    }
+
+    [Fact]
+    public void HandsTheClassToIkvmc()
+    {
+        Environment.SetEnvironmentVariable("PATH", Path.GetFullPath("../../../../stubs", AppContext.BaseDirectory) + ":" + path);
+        Cdollar.main(new[] { "Hello.java" });
+        Environment.SetEnvironmentVariable("PATH", path);
+        Assert.True(SpinWait.SpinUntil(() => File.Exists("ikvmc.log") && File.ReadAllText("ikvmc.log").Contains("ikvmc Hello.class"), 5000));
     }
 
     [Fact]
