@@ -53,8 +53,8 @@ public class Cdollar : java.lang.Object
             var streamWrapper2 = obj.getStreamWrapper(process.getInputStream(), "OUTPUT");
             streamWrapper.start();
             streamWrapper2.start();
-            streamWrapper.join(3000L);
-            streamWrapper2.join(3000L);
+            streamWrapper.join();
+            streamWrapper2.join();
             process.waitFor();
             empty = new java.lang.StringBuilder().append(empty).append(streamWrapper2.message).toString();
             logOutput(new java.lang.StringBuilder().append("Output: ").append(streamWrapper2.message)
@@ -114,8 +114,10 @@ public class Cdollar : java.lang.Object
                 stringBuffer = new java.lang.StringBuffer();
                 while ((text = bufferedReader.readLine()) != null)
                 {
-                    stringBuffer.append(text);
+                    stringBuffer.append(text).append("\n");
                 }
+
+                bufferedReader.close();
 
                 message = stringBuffer.toString();
             }

@@ -41,6 +41,8 @@ public class BufferedReader
     }
 
     public string readLine() => reader.ReadLine();
+
+    public void close() => reader.Dispose();
 }
 
 // System.out: writes to standard output.

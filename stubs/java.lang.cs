@@ -121,7 +121,7 @@ public class Thread
 
     public void start() => thread.Start();
 
-    public void join(long millis) => thread.Join((int)millis);
+    public void join() => thread.Join();
 
     public ThreadGroup getThreadGroup() => new();
 

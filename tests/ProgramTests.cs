@@ -13,7 +13,9 @@ public class ProgramTests
         Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
         File.WriteAllText("Hello.java", "class Hello { public static void main(String[] a) "
             + "{ System.out.println(\"one\"); System.out.println(\"two\"); System.err.println(\"oops\"); } }");
-        Process.Start("javac", "Hello.java").WaitForExit();
+        File.WriteAllText("Late.java", "class Late { public static void main(String[] a) throws Exception { new ProcessBuilder(\"sleep\", \"4\")"
+            + ".redirectOutput(ProcessBuilder.Redirect.INHERIT).start(); System.out.println(\"one\"); } }");
+        Process.Start("javac", "Hello.java Late.java").WaitForExit();
     }
 
     [Fact]
@@ -21,8 +23,9 @@ public class ProgramTests
     {
         var output = new StringWriter();
         Console.SetOut(output);
-        Assert.Equal("onetwo", Cdollar.call("Hello"));
-        Assert.Contains("CDollar: Output: onetwo\nError: oops\n", output.ToString());
+        Assert.Equal("one\ntwo\n", Cdollar.call("Hello"));
+        Assert.Contains("CDollar: Output: one\ntwo\n\nError: oops\n\n", output.ToString());
+        Assert.Equal("one\n", Cdollar.call("Late"));
     }
 
     [Fact]
