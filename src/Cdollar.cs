@@ -3,18 +3,18 @@ using IKVM.Runtime;
 
 public class Cdollar : java.lang.Object
 {
-    public static void main(string[] strarr)
+    public static void main(string[] args)
     {
-        var f = strarr[0];
-        var str = f.Replace(".java", "");
+        var fileName = args[0];
+        var className = fileName.Replace(".java", "");
         java.lang.System.@out.println("\n");
         java.lang.System.@out.println(new java.lang.StringBuilder().append("Running   this   CDollar  Program ....")
-            .append(str).append("\n\n").toString());
-        java.lang.System.@out.println(new java.lang.StringBuilder().append("").append(call(str)).toString());
+            .append(className).append("\n\n").toString());
+        java.lang.System.@out.println(new java.lang.StringBuilder().append("").append(call(className)).toString());
         try
         {
-            var rt = java.lang.Runtime.getRuntime();
-            rt.exec(new[] { "ikvmc", new java.lang.StringBuilder().append(str).append(".class").toString() });
+            var runtime = java.lang.Runtime.getRuntime();
+            runtime.exec(new[] { "ikvmc", new java.lang.StringBuilder().append(className).append(".class").toString() });
         }
         catch (Exception ex)
         {
@@ -29,36 +29,36 @@ public class Cdollar : java.lang.Object
     {
     }
 
-    public virtual StreamWrapper getStreamWrapper(java.io.InputStream @is, string str)
+    public virtual StreamWrapper getStreamWrapper(java.io.InputStream @is, string type)
     {
-        return new StreamWrapper(this, @is, str);
+        return new StreamWrapper(this, @is, type);
     }
 
-    internal static void logOutput(string f)
+    internal static void logOutput(string text)
     {
         java.lang.System.@out.println("\n");
         java.lang.System.@out.println(new java.lang.StringBuilder().append((object)new java.util.Date())
-            .append(" CDollar: ").append(f).toString());
+            .append(" CDollar: ").append(text).toString());
     }
 
-    public static string call(string str)
+    public static string call(string className)
     {
-        var empty = "";
+        var output = "";
         var runtime = java.lang.Runtime.getRuntime();
-        var obj = new Cdollar();
+        var cdollar = new Cdollar();
         try
         {
-            var process = runtime.exec(new[] { "java", str });
-            var streamWrapper = obj.getStreamWrapper(process.getErrorStream(), "ERROR");
-            var streamWrapper2 = obj.getStreamWrapper(process.getInputStream(), "OUTPUT");
-            streamWrapper.start();
-            streamWrapper2.start();
-            streamWrapper.join();
-            streamWrapper2.join();
+            var process = runtime.exec(new[] { "java", className });
+            var errorWrapper = cdollar.getStreamWrapper(process.getErrorStream(), "ERROR");
+            var outputWrapper = cdollar.getStreamWrapper(process.getInputStream(), "OUTPUT");
+            errorWrapper.start();
+            outputWrapper.start();
+            errorWrapper.join();
+            outputWrapper.join();
             process.waitFor();
-            empty = new java.lang.StringBuilder().append(empty).append(streamWrapper2.message).toString();
-            logOutput(new java.lang.StringBuilder().append("Output: ").append(streamWrapper2.message)
-                .append("\nError: ").append(streamWrapper.message).toString());
+            output = new java.lang.StringBuilder().append(output).append(outputWrapper.message).toString();
+            logOutput(new java.lang.StringBuilder().append("Output: ").append(outputWrapper.message)
+                .append("\nError: ").append(errorWrapper.message).toString());
         }
         catch (java.io.IOException ex)
         {
@@ -71,7 +71,7 @@ public class Cdollar : java.lang.Object
             ex4.printStackTrace();
         }
 
-        return empty;
+        return output;
     }
 
     static Cdollar()

@@ -3,20 +3,20 @@ using System;
 internal class Module
 {
     [STAThread]
-    public static int Main(string[] f)
+    public static int Main(string[] args)
     {
         var g = 0;
         try
         {
             ikvm.runtime.Startup.enterMainThread();
-            Cdollar.main(ikvm.runtime.Startup.glob(f, 0));
+            Cdollar.main(ikvm.runtime.Startup.glob(args, 0));
             return g;
         }
-        catch (Exception t)
+        catch (Exception ex)
         {
-            var u = ikvm.runtime.Util.mapException(t);
-            var v = java.lang.Thread.currentThread();
-            v.getThreadGroup().uncaughtException(v, u);
+            var throwable = ikvm.runtime.Util.mapException(ex);
+            var thread = java.lang.Thread.currentThread();
+            thread.getThreadGroup().uncaughtException(thread, throwable);
             g = 1;
             return g;
         }
