@@ -37,7 +37,7 @@ public class Cdollar : java.lang.Object
     internal static void logOutput(string text)
     {
         java.lang.System.@out.println("\n");
-        java.lang.System.@out.println(new java.lang.StringBuilder().append((object)new java.util.Date())
+        java.lang.System.@out.println(new java.lang.StringBuilder().append(new java.util.Date())
             .append(" CDollar: ").append(text).toString());
     }
 
@@ -62,13 +62,11 @@ public class Cdollar : java.lang.Object
         }
         catch (java.io.IOException ex)
         {
-            var ex2 = ByteCodeHelper.MapException<java.io.IOException>(ex, ByteCodeHelper.MapFlags.NoRemapping);
-            ex2.printStackTrace();
+            ByteCodeHelper.MapException<java.io.IOException>(ex, ByteCodeHelper.MapFlags.NoRemapping).printStackTrace();
         }
-        catch (java.lang.InterruptedException ex3)
+        catch (java.lang.InterruptedException ex)
         {
-            var ex4 = ByteCodeHelper.MapException<java.lang.InterruptedException>(ex3, ByteCodeHelper.MapFlags.NoRemapping);
-            ex4.printStackTrace();
+            ByteCodeHelper.MapException<java.lang.InterruptedException>(ex, ByteCodeHelper.MapFlags.NoRemapping).printStackTrace();
         }
 
         return output;
@@ -76,12 +74,9 @@ public class Cdollar : java.lang.Object
 
     static Cdollar()
     {
-        var out_ = java.lang.System.@out;
-        out_.println("\n");
-        var out2 = java.lang.System.@out;
-        out2.println("CDollar 2015 @  copyright -  All  rights  reserved.by Valraren Information Technology");
-        var out3 = java.lang.System.@out;
-        out3.println("\n");
+        java.lang.System.@out.println("\n");
+        java.lang.System.@out.println("CDollar 2015 @  copyright -  All  rights  reserved.by Valraren Information Technology");
+        java.lang.System.@out.println("\n");
     }
 
     public sealed class StreamWrapper : java.lang.Thread
@@ -91,9 +86,6 @@ public class Cdollar : java.lang.Object
         internal StreamWrapper(Cdollar outer, java.io.InputStream inputStream, string typeStr)
         {
             this.outer = outer;
-            @is = null;
-            type = null;
-            message = null;
             @is = inputStream;
             type = typeStr;
         }
@@ -105,13 +97,11 @@ public class Cdollar : java.lang.Object
 
         public override void run()
         {
-            java.io.BufferedReader bufferedReader;
-            java.lang.StringBuffer stringBuffer;
-            string text;
             try
             {
-                bufferedReader = new java.io.BufferedReader(new java.io.InputStreamReader(@is));
-                stringBuffer = new java.lang.StringBuffer();
+                var bufferedReader = new java.io.BufferedReader(new java.io.InputStreamReader(@is));
+                var stringBuffer = new java.lang.StringBuffer();
+                string text;
                 while ((text = bufferedReader.readLine()) != null)
                 {
                     stringBuffer.append(text).append("\n");
@@ -121,10 +111,9 @@ public class Cdollar : java.lang.Object
 
                 message = stringBuffer.toString();
             }
-            catch (java.io.IOException ex2)
+            catch (java.io.IOException ex)
             {
-                var ex3 = ByteCodeHelper.MapException<java.io.IOException>(ex2, ByteCodeHelper.MapFlags.NoRemapping);
-                ex3.printStackTrace();
+                ByteCodeHelper.MapException<java.io.IOException>(ex, ByteCodeHelper.MapFlags.NoRemapping).printStackTrace();
             }
         }
 
